@@ -1,0 +1,43 @@
+using UnityEngine;
+using System;
+
+[ExecuteInEditMode]
+public class FindDateTime : MonoBehaviour {
+
+	public string h;
+	public string m;
+	public string msg;
+
+	void OnGUI()
+	{
+		GUI.Label( new Rect(10, 170, 150, 100), msg );
+
+		if(GUI.Button( new Rect(10, 10, 150, 100), h + ":" + m ))
+		{
+			print ("You clicked the button!");
+			msg = "Clicked!!";
+
+			h = "07";
+			m = "00";
+
+		}
+
+
+	}
+
+
+
+	// Use this for initialization
+	void Start () {
+		msg = "initial text";
+		h = DateTime.Now.Hour.ToString();
+		m = DateTime.Now.Minute.ToString();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+
+	}
+}
