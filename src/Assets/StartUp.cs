@@ -675,7 +675,8 @@ public class StartUp : MonoBehaviour {
 
     public void MsgCtrl()
     {
-        
+        AndroidNotifyer _notifyer = GetComponent<AndroidNotifyer>();
+        _notifyer.setAndroidNotify();
     }
 
     public void speedSet()
