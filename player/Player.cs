@@ -88,10 +88,10 @@ public static class Player
 					go.SendMessage(words[2], rest(line, 3));
 				break;
 			case "set":
-				if (words.Length < 4)
+				if (words.Length < 3)
 					Console.WriteLine("set OBJECT MEMBER VALUE");
 				else
-					set(go, words[2], rest(line, 3));
+					set(go, words[2], rest(line, 3) ?? "");
 				break;
 			case "gui":
 				GUI.hasClick = words.Length > 2;

@@ -53,9 +53,14 @@ public class UIButton : MonoBehaviour
 
 public static class TweenAlpha
 {
+	// the object's widget, or where it has none, its renderer's material
 	public static void Begin(GameObject go, float duration, float alpha, float delay = 0f)
 	{
-		go.GetComponent<UIWidget>().alpha = alpha;
+		UIWidget widget = go.GetComponent<UIWidget>();
+		if (widget != null)
+			widget.alpha = alpha;
+		else
+			go.GetComponent<Renderer>().material.color.a = alpha;
 	}
 }
 
