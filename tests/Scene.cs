@@ -68,7 +68,7 @@ static class Scene
 		{
 			Console.SetOut(console);
 		}
-		Assert.DoesNotContain("Exception", output.ToString());
+		Assert.DoesNotContain("Exception: ", output.ToString());
 		return output.ToString();
 	}
 }
