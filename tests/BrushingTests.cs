@@ -14,6 +14,11 @@ public class BrushingTests
 		Scene.Events("startready", "LTE7", "gargle5", "ended", "hold");
 	}
 
+	static bool shown(string name)
+	{
+		return GameObject.Find(name).GetComponent<Renderer>().enabled;
+	}
+
 	[Fact]
 	public void BrushingSessionFollowsTheAnimationAndCountsTheDayOnce()
 	{
@@ -161,7 +166,6 @@ public class BrushingTests
 	public void ModelPartsFollowTheState()
 	{
 		Scene.Launch();
-		Func<string, bool> shown = name => GameObject.Find(name).GetComponent<Renderer>().enabled;
 		Scene.Events("startready");
 		Assert.True(shown("topteeth") && shown("brush"));
 		Assert.False(shown("bottomteeth") || shown("floss") || shown("diaBrush"));
@@ -182,7 +186,6 @@ public class BrushingTests
 	public void DiamondBrushPartsByLookAndSpeed()
 	{
 		Scene.Launch();
-		Func<string, bool> shown = name => GameObject.Find(name).GetComponent<Renderer>().enabled;
 		PlayerPrefs.SetInt("brushLook", 11);
 		PlayerPrefs.SetInt("flossLook", 11);
 		Scene.Run("tap ModelVisibility getCurrentLook");
