@@ -48,6 +48,10 @@ public static class Scenes
 		make("progress", typeof(UIProgressBar));
 		make("MirrorTag", typeof(UILabel));
 		GameObject hand = make("HandAnim", typeof(gifAnim));
+		make("handanim", typeof(UISprite));
+		GameObject rewindButton = make("rewindButton", typeof(UISprite));
+		GameObject rewindCover = make("rewindCover", typeof(UISprite));
+		make("LoginAlertPanel").SetActive(false);
 		makeEach(typeof(UILabel), "myreward", "mhlabel", "mmlabel", "nhlabel", "nmlabel", "music");
 		makeEach(typeof(UIInput), "MHour2", "MMinute2", "NHour2", "NMinute2");
 		makeEach(typeof(UIPopupList), "BGMselect", "toggleSpeed", "toggleSpeedE", "toggleDirection", "toggleDirectionE");
@@ -68,6 +72,9 @@ public static class Scenes
 		GameObject.Find("StartUp").GetComponent<StartUp>().anim1 = teeth.GetComponent<Animator>();
 		GameObject.Find("LookSetting").GetComponent<LookSetting>().cont01 = master;
 		GameObject.Find("RewardHandler").GetComponent<RewardHandler>().Passcolumn = password.GetComponent<UIInput>();
+		GameObject.Find("RewindAnim").GetComponent<RewindAnim>().rewindButtonSP = rewindButton.GetComponent<UISprite>();
+		GameObject.Find("RewindAnim").GetComponent<RewindAnim>().rewindCoverSP = rewindCover.GetComponent<UISprite>();
+		GameObject.Find("BGMselect").GetComponent<UIPopupList>().label = GameObject.Find("music").GetComponent<UILabel>();
 		Texture[] frames = new Texture[4];
 		for (int i = 0; i < frames.Length; i++)
 			frames[i] = new Texture { name = "ha" + i };

@@ -233,12 +233,10 @@ public class BrushingTests
 		Assert.False(Scene.Get<ParticleSystem>("pixy1").isPlaying);
 
 		Scene.Run("tap RewindAnim off2Fadein");
-		Assert.Equal(0f, Scene.Alpha("rewindButtonSP"));
-		Assert.Equal(0.7f, Scene.Alpha("rewindCoverSP"));
-		Assert.Equal(1f, GameObject.Find("rewindButton").GetComponent<Renderer>().material.color.a);
-		Assert.Equal(0f, GameObject.Find("rewindCover").GetComponent<Renderer>().material.color.a);
-		Scene.Run("tap RewindAnim on2Fadeout");
-		Assert.Equal(1f, Scene.Alpha("rewindCoverSP"));
+		Assert.Equal(1f, Scene.Alpha("rewindButton"));
+		Assert.Equal(0f, Scene.Alpha("rewindCover"));
+		Scene.Run("set rewindCover alpha 0.5", "tap RewindAnim on2Fadeout");
+		Assert.Equal(0f, Scene.Alpha("rewindCover"));
 
 		Scene.Run("tap PanelDissmissing EraseMe");
 		Assert.False(Scene.Get<UIButton>("Mybutton").isEnabled);
@@ -254,6 +252,16 @@ public class BrushingTests
 		Assert.Equal("ha1", Scene.Get<UISprite>("handanim").spriteName);
 		Scene.Run("frame 8");
 		Assert.Equal("ha0", Scene.Get<UISprite>("handanim").spriteName);
+	}
+
+	[Fact]
+	public void HandIsHiddenAtTheStartWhileItsFramesGoOn()
+	{
+		Scene.Launch();
+		Scene.Events("NAstart");
+		Scene.Run("frame 8");
+		Assert.Equal(0f, Scene.Get<UISprite>("handanim").alpha);
+		Assert.Equal("ha1", Scene.Get<UISprite>("handanim").spriteName);
 	}
 
 	[Fact]

@@ -95,6 +95,7 @@ public class MenuTests
 	public void RoutineLoginWithAWrongSavedPasswordShowsTheAlert()
 	{
 		Scene.Launch();
+		Assert.False(active("LoginAlertPanel"));
 		login("routine" + Guid.NewGuid().ToString("N") + "@example.com");
 		PlayerPrefs.SetString("LoginPass", "changed elsewhere");
 		Scene.Run("set NiftyScript webUpdateToken true", "tap NiftyScript routineLogin");

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
+using DarkTonic.MasterAudio;
 using UnityEngine;
 using Xunit;
 
@@ -70,7 +71,7 @@ public class StartUpTests
 		Assert.Equal("BeHappy", Scene.Get<UIPopupList>("BGMselect").value);
 		Assert.True(Scene.Get<UIToggle>("toggleVoice").value);
 
-		Scene.Run("set MHour2 value 06", "set NMinute2 value 45", "tap StartUp TimesetExit", "set music text   Lounge",
+		Scene.Run("set MHour2 value 06", "set NMinute2 value 45", "tap StartUp TimesetExit", "set BGMselect value   Lounge",
 			"set toggleBGM value false", "set toggleFloss value false", "tap StartUp Exiting");
 
 		Assert.Equal("06", PlayerPrefs.GetString("hour1"));
@@ -81,6 +82,15 @@ public class StartUpTests
 		Scene.Run("tap StartUp TopMenuRefresh");
 		Assert.Equal(1f, Scene.Alpha("FlossHide"));
 		Assert.Equal(0f, Scene.Alpha("WashHide"));
+	}
+
+	[Fact]
+	public void SongIsKeptWhenOnlyTheVoiceChanges()
+	{
+		Scene.Launch();
+		Scene.Run("tap StartUp EnterSetting", "set toggleVoice value false", "tap StartUp Exiting", "frame", "tap MyMasterAudioController StartBGM");
+		Assert.Equal("BeHappy", PlayerPrefs.GetString("bgmsong"));
+		Assert.Equal(new[] { "BeHappyLoopwav" }, MasterAudio.playing);
 	}
 
 	[Fact]

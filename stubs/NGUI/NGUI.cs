@@ -38,7 +38,20 @@ public class UIToggle : MonoBehaviour
 
 public class UIPopupList : MonoBehaviour
 {
-	public string value = "";
+	// the label in the scene that shows the popup's choice
+	public UILabel label;
+	string choice = "";
+
+	public string value
+	{
+		get { return choice; }
+		set
+		{
+			choice = value;
+			if (label != null)
+				label.text = value;
+		}
+	}
 }
 
 public class UIProgressBar : MonoBehaviour
@@ -53,14 +66,9 @@ public class UIButton : MonoBehaviour
 
 public static class TweenAlpha
 {
-	// the object's widget, or where it has none, its renderer's material
 	public static void Begin(GameObject go, float duration, float alpha, float delay = 0f)
 	{
-		UIWidget widget = go.GetComponent<UIWidget>();
-		if (widget != null)
-			widget.alpha = alpha;
-		else
-			go.GetComponent<Renderer>().material.color.a = alpha;
+		go.GetComponent<UIWidget>().alpha = alpha;
 	}
 }
 
