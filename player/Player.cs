@@ -79,7 +79,11 @@ public static class Player
 		switch (command)
 		{
 			case "frame":
-				Frame(words.Length > 1 ? int.Parse(words[1]) : 1);
+				int count = 1;
+				if (words.Length > 1 && !int.TryParse(words[1], out count))
+					Console.WriteLine("frame [N]");
+				else
+					Frame(count);
 				break;
 			case "tap":
 				if (words.Length < 3)
@@ -95,10 +99,12 @@ public static class Player
 				break;
 			case "gui":
 				GUI.hasClick = words.Length > 2;
-				if (GUI.hasClick)
+				if (GUI.hasClick && !(float.TryParse(words[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out GUI.clickX)
+					&& float.TryParse(words[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out GUI.clickY)))
 				{
-					GUI.clickX = float.Parse(words[1], CultureInfo.InvariantCulture);
-					GUI.clickY = float.Parse(words[2], CultureInfo.InvariantCulture);
+					GUI.hasClick = false;
+					Console.WriteLine("gui [X Y]");
+					break;
 				}
 				deliver("OnGUI");
 				GUI.hasClick = false;

@@ -83,7 +83,8 @@ public class OlderScenesTests
 		Scene.Run("frame 30");
 		Assert.Equal("01:05", Scene.Text("display"));
 
-		Scene.Run("tap CountDownTimer pause", "frame 31");
+		Assert.Contains("frame [N]", Scene.Run("tap CountDownTimer pause", "frame 3l"));
+		Scene.Run("frame 31");
 		Assert.Equal("01:03", Scene.Text("display"));
 		Scene.Run("frame 2000");
 		Assert.Equal("00:00", Scene.Text("display"));
@@ -106,6 +107,8 @@ public class OlderScenesTests
 		Assert.Equal("initial text", Scene.Get<FindDateTime>("FindDateTime").msg);
 		Assert.Matches(@"^\d+:\d+:\d+$", Scene.Get<Localnotify>("Localnotify").msg);
 
+		Assert.Contains("gui [X Y]", Scene.Run("gui 20 twenty"));
+		Assert.DoesNotContain("You clicked the button!", Scene.Run("gui"));
 		Assert.Contains("You clicked the button!", Scene.Run("gui 20 20"));
 		Assert.Equal("07:00", Scene.Get<FindDateTime>("FindDateTime").h + ":" + Scene.Get<FindDateTime>("FindDateTime").m);
 	}
