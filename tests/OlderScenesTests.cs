@@ -28,6 +28,17 @@ public class OlderScenesTests
 	}
 
 	[Fact]
+	public void DayCounterWithNoOrAnEmptyTermCountsFromNone()
+	{
+		Scene.Launch("datetime");
+		Assert.Equal("ごほうび獲得まであと30日です！", Scene.Text("Message"));
+
+		Scene.Run("tap DateTimeHandler initialize", "set CTDays value", "tap DateTimeHandler setCTdays", "frame", "tap DateTimeHandler finishCount");
+		Assert.Equal("1", PlayerPrefs.GetString("ctermdays"));
+		Assert.Equal("300", PlayerPrefs.GetString("totaldays"));
+	}
+
+	[Fact]
 	public void FinishCountCountsUpInTheTerm()
 	{
 		dayCounter();

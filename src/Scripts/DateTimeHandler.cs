@@ -117,7 +117,9 @@ public class DateTimeHandler:MonoBehaviour{
 		ctermdays = PlayerPrefs.GetString("ctermdays");
 		skiplimit = PlayerPrefs.GetString("skiplimit");
 
-		restdays = 30 - int.Parse(ctermdays);
+		int ctermdaysnum;
+		int.TryParse(ctermdays, out ctermdaysnum);
+		restdays = 30 - ctermdaysnum;
 		Message.text = "ごほうび獲得まであと"+restdays+"日です！";
 
 	}
@@ -167,8 +169,11 @@ public class DateTimeHandler:MonoBehaviour{
 	}
 
 	public void finishCount(){
-		totaldayscu = int.Parse(totaldays) + 1;
-		ctermdayscu = int.Parse(ctermdays) + 1;
+		int totaldaysnum, ctermdaysnum;
+		int.TryParse(totaldays, out totaldaysnum);
+		int.TryParse(ctermdays, out ctermdaysnum);
+		totaldayscu = totaldaysnum + 1;
+		ctermdayscu = ctermdaysnum + 1;
 
 		totaldayscustr = totaldayscu.ToString();
 		ctermdayscustr = ctermdayscu.ToString();
@@ -180,7 +185,7 @@ public class DateTimeHandler:MonoBehaviour{
 		newminute = DateTime.Now.Minute.ToString();
 
 		if (fullcomp == 0 && daytoken == 1) {//24時間以内に磨いた場合のみカウントアップ
-			if (int.Parse (ctermdays) < 29) {
+			if (ctermdaysnum < 29) {
 				PlayerPrefs.SetString ("totaldays", totaldayscustr);
 				PlayerPrefs.SetString ("ctermdays", ctermdayscustr);
 				
@@ -260,6 +265,7 @@ public class DateTimeHandler:MonoBehaviour{
 			PlayerPrefs.SetInt("GB3",1);
 			GB3pane.color = new Color(0, 1, 0);
 		}
+		GBsum = PlayerPrefs.GetInt("GB1") + PlayerPrefs.GetInt("GB2") + PlayerPrefs.GetInt("GB3");
 	}
 	public void flossGet(){
 		if (GFsum == 0) {
@@ -272,6 +278,7 @@ public class DateTimeHandler:MonoBehaviour{
 			PlayerPrefs.SetInt("GF3",1);
 			GF3pane.color = new Color(0, 1, 0);
 		}
+		GFsum = PlayerPrefs.GetInt("GF1") + PlayerPrefs.GetInt("GF2") + PlayerPrefs.GetInt("GF3");
 	}
 
 

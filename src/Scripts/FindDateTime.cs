@@ -30,8 +30,9 @@ public class FindDateTime : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		msg = "initial text";
-		h = DateTime.Now.Hour.ToString();
-		m = DateTime.Now.Minute.ToString();
+		DateTime now = DateTime.Now;
+		h = now.Hour.ToString("00");
+		m = now.Minute.ToString("00");
 
 	}
 	

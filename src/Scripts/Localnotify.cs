@@ -33,9 +33,10 @@ public class Localnotify : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		h1 = System.DateTime.Now.Hour.ToString();
-		m1 = System.DateTime.Now.Minute.ToString();
-		s1 = System.DateTime.Now.Second.ToString();
+		System.DateTime now = System.DateTime.Now;
+		h1 = now.Hour.ToString();
+		m1 = now.Minute.ToString();
+		s1 = now.Second.ToString();
 
 
 	}
