@@ -151,5 +151,9 @@ public class OlderScenesTests
 		PlayerPrefs.SetInt("totaldays", 8);
 		Scene.Run("tap PrefFunc writeprefs", "frame");
 		Assert.Equal("連続達成日数　　　5日", Scene.Text("total"));
+
+		Scene.Launch("sandbox", device: () => { PlayerPrefs.SetInt("totaldays", 8); PlayerPrefs.SetString("reward", "a trip"); });
+		Assert.Equal("連続達成日数　　　8日", Scene.Text("total"));
+		Assert.Equal("私へのごほうびはa tripです！！   ", Scene.Text("myreward"));
 	}
 }

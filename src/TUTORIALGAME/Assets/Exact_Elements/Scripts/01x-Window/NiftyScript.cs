@@ -389,6 +389,7 @@ public class NiftyScript : MonoBehaviour {
 					string temppoint = Convert.ToString (objList [0] ["TotalScore"]);
 					int endpoint = int.Parse (temppoint);
 					PlayerPrefs.SetInt ("Slot1Points", endpoint);
+					PlayerPrefs.Save ();
 					Debug.Log ("Target's score:" + temppoint);
 				}
 			});
@@ -413,6 +414,7 @@ public class NiftyScript : MonoBehaviour {
 						string temppoint = Convert.ToString (objList [0] ["TotalScore"]);
 						int endpoint = int.Parse (temppoint);
 						PlayerPrefs.SetInt ("Slot2Points", endpoint);
+						PlayerPrefs.Save ();
 						Debug.Log ("Target's score:" + temppoint);
 					}
 				});
@@ -437,6 +439,7 @@ public class NiftyScript : MonoBehaviour {
 									string temppoint = Convert.ToString (objList [0] ["TotalScore"]);
 									int endpoint = int.Parse (temppoint);
 									PlayerPrefs.SetInt ("Slot3Points", endpoint);
+									PlayerPrefs.Save ();
 									Debug.Log ("Target's score:" + temppoint);
 								}
 							});

@@ -11,9 +11,12 @@ public class PrefInit : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		PlayerPrefs.SetInt ("totaldays", 5);
-		PlayerPrefs.SetInt ("ctermdays", 3);
-		PlayerPrefs.SetString ("reward","Let's Set Your Rewards here!");
+		if (!PlayerPrefs.HasKey ("totaldays"))
+			PlayerPrefs.SetInt ("totaldays", 5);
+		if (!PlayerPrefs.HasKey ("ctermdays"))
+			PlayerPrefs.SetInt ("ctermdays", 3);
+		if (!PlayerPrefs.HasKey ("reward"))
+			PlayerPrefs.SetString ("reward","Let's Set Your Rewards here!");
 		total = GameObject.Find ("total").GetComponent<UILabel>();
 		cterm = GameObject.Find ("cterm").GetComponent<UILabel>();
 		myreward = GameObject.Find ("myreward").GetComponent<UILabel>();
