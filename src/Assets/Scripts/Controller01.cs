@@ -298,11 +298,11 @@ public class Controller01 : MonoBehaviour {
     public void PaperFrakeControl() {
         Ver2ScoreCounter ctr = GetComponent<Ver2ScoreCounter>();
         Last1stBrushstring = PlayerPrefs.GetString("BrushDTstring");        
-        System.DateTime LastBtySDT = System.DateTime.Parse(Last1stBrushstring);
+        System.DateTime Last1stBrushDT = System.DateTime.Parse(Last1stBrushstring);
         Last2ndBrushstring = PlayerPrefs.GetString("PonlyDTstring");
-        System.DateTime LastBtySPDT = System.DateTime.Parse(Last2ndBrushstring);
+        System.DateTime Last2ndBrushDT = System.DateTime.Parse(Last2ndBrushstring);
         
-        if (LastBtySDT > LastBtySPDT) {
+        if (Last1stBrushDT > Last2ndBrushDT) {
             Debug.Log("Paper Frakes Fired.");
             if (ctr.TotalDays % 10 == 0) {
                 PaperFrakes.Play();
